@@ -1,0 +1,6 @@
+namespace JALDATIX.SCP.Controller
+{
+    public class OadOrderController
+    {
+    }
+}

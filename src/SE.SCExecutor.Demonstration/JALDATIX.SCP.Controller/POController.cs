@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+using System.Data.Entity.Migrations;
+using System.Data.Entity.Validation;
+using System.Linq;
+using JALDATIX.SCP.Models.ScpEntity;
+using JALDATIX.SCP.Models;
+
+namespace JALDATIX.SCP.Controller
+{
+    public class POController
+    {
+        public static List<V_POAll> Getlist()
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.V_POAll.ToList();
+                return list;
+            }
+        }
+
+        public static bool UpdatePOState(TF_PO model)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                context.TF_PO.AddOrUpdate(p => p.UID,model);
+                  EntitiesFactory.SaveDb(context);
+            }
+                return true;
+        }
+
+        public static TF_PO GetlistByID(int uid)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.TF_PO.SingleOrDefault(p => p.UID == uid);
+                return list;
+            }
+        }
+
+        public static TF_PO GetlistByBillNum(string billnum)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.TF_PO.SingleOrDefault(p => p.BillNum == billnum);
+                return list;
+            }
+        }
+
+        public static V_POAll GetPOAlllistByBillNum(string billnum)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.V_POAll.SingleOrDefault(p => p.BillNum == billnum);
+                return list;
+            }
+        }
+
+        public static void UpdateOrderByUID(int state, int uid)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                TF_PO model = new TF_PO();
+                model.State = state;
+                model.UID = uid;
+                context.SaveChanges();
+            }
+        }
+
+        public static void UpdatePOOBybillno(TF_PO model)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                model.State = 2;
+                context.TF_PO.AddOrUpdate(p => p.UID, model);
+                context.SaveChanges();
+            }
+        }
+
+        public static List<V_POAll> GetlistByBillNum(V_POAll model)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.V_POAll.Where(p => p.BillNum == model.BillNum).ToList();
+                return list;
+            }
+        }
+        public static TF_PO GetASNlist(string billnum, string vendid)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.TF_PO.SingleOrDefault(p => p.BillNum == billnum && p.VendId == vendid);
+                return list;
+            }
+        }
+
+        public static TF_PO GetPOModel(int id)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.TF_PO.SingleOrDefault(p => p.UID == id);
+                return list;
+            }
+        }
+
+        public static List<TF_PO> GetASNlist()
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.TF_PO.ToList();
+                return list;
+            }
+        }
+
+        public static void DeletePO(TF_PO model) {
+           using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                context.TF_PO.Remove(model);
+                context.SaveChanges();
+            } 
+        }
+    }
+}

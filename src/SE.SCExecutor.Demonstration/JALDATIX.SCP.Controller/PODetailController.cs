@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.Linq;
+using JALDATIX.SCP.Models;
+using JALDATIX.SCP.Models.ScpEntity;
+
+namespace JALDATIX.SCP.Controller
+{
+    public class PODetailController
+    {
+        public static V_POAllDetail GetlistByBillNum(string billnum)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.V_POAllDetail.SingleOrDefault(p => p.BillNum == billnum);
+                return list;
+            }
+        }
+
+
+        public static TA_VENDER GetlistBySupplierCode(string VendId)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.TA_VENDER.SingleOrDefault(p => p.VendId == VendId);
+                return list;
+            }
+        }
+
+        public static List<TF_PO_DETAIL> GetDetaillistByBillNum(string billnum)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.TF_PO_DETAIL.Where(p => p.BillNum == billnum).ToList();
+                return list;
+            }
+        }
+
+        public static TF_PO_DETAIL GetDetaillistByuid(int uid)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.TF_PO_DETAIL.SingleOrDefault(p => p.UID == uid);
+                return list;
+            }
+        }
+
+        public static List<TF_PO_DETAIL> GetDetaillistBybillnos(string billno)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.TF_PO_DETAIL.Where(p => p.BillNum == billno).ToList();
+                return list;
+            }
+        }
+
+        public static void Delete(TF_PO_DETAIL model)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                context.TF_PO_DETAIL.Remove(model);
+            }
+        }
+
+
+        public static TF_PO_DETAIL GetDetaillistBybillidandline(string bill, int linenum)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.TF_PO_DETAIL.SingleOrDefault(p => p.BillNum == bill && p.ErpLineNum == linenum);
+                return list;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.Linq;
+using JALDATIX.SCP.Models.ScpEntity;
+using JALDATIX.SCP.Models;
+
+namespace JALDATIX.SCP.Controller
+{
+    public class SupplierController
+    {
+        public static List<TA_VENDER> GetlistByName(TA_VENDER model)
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.TA_VENDER.Where(p => p.VendName == model.VendName).ToList();
+                return list;
+            }
+        }
+
+        public static List<TA_VENDER> Getlist()
+        {
+            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
+            {
+                var list = context.TA_VENDER.ToList();
+                return list;
+            }
+        }
+    }
+}
