@@ -53,13 +53,14 @@ namespace JALDATIX.SCP.Models
     }
 
     /// <summary>
-    /// EF6配置：Npgsql，不用数据库初始化（表结构来自 scp.sql）
+    /// EF6配置：Npgsql 及其 EF6 提供程序，不用数据库初始化（表结构来自 scp.sql）
     /// </summary>
     public class ScpConfiguration : DbConfiguration
     {
         public ScpConfiguration()
         {
             SetProviderFactory("Npgsql", NpgsqlFactory.Instance);
+            SetProviderServices("Npgsql", Npgsql.EF6.NpgsqlServices.Instance);
             SetDatabaseInitializer<ScpEntities>(null);
         }
     }
