@@ -50,11 +50,10 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities _db = EntitiesFactory.CreateScpInstance())
             {
-                var model = new TB_INVOICE {
-                 Remark=remark,
-                 BillNum=billnum,
-                };
+                var model = _db.TB_INVOICE.Single(p => p.BillNum == billnum);
+                model.Remark = remark;
                 _db.TB_INVOICE.AddOrUpdate(p => p.BillNum, model);
+                EntitiesFactory.SaveDb(_db);
             }
             return true;
         }

@@ -59,7 +59,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                TF_PO model = new TF_PO();
+                TF_PO model = context.TF_PO.Single(p => p.UID == uid);
                 model.State = state;
                 model.UID = uid;
                 context.SaveChanges();
@@ -114,6 +114,7 @@ namespace JALDATIX.SCP.Controller
         public static void DeletePO(TF_PO model) {
            using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
+                context.TF_PO.Attach(model);
                 context.TF_PO.Remove(model);
                 context.SaveChanges();
             } 

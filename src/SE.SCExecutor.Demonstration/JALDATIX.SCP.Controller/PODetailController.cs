@@ -57,7 +57,9 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
+                context.TF_PO_DETAIL.Attach(model);
                 context.TF_PO_DETAIL.Remove(model);
+                context.SaveChanges();
             }
         }
 
