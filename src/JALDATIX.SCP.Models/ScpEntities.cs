@@ -15,7 +15,7 @@ namespace JALDATIX.SCP.Models
         /// <summary>
         /// 连接字符串：环境变量 SCP_DB，默认本机的 PostgreSQL 库 scp
         /// </summary>
-        public static readonly string ConnectionString = Environment.GetEnvironmentVariable("SCP_DB") ?? "Host=localhost;Username=scp;Password=scp;Database=scp";
+        private static readonly string ConnectionString = Environment.GetEnvironmentVariable("SCP_DB") ?? "Host=localhost;Username=scp;Password=scp;Database=scp";
 
         public ScpEntities() : base(new NpgsqlConnection(ConnectionString), true)
         {

@@ -11,7 +11,7 @@ namespace Npgsql.EF6
     /// <summary>
     /// Provider manifest: int4, text, numeric and timestamp.
     /// </summary>
-    public class NpgsqlManifest : DbXmlEnabledProviderManifest
+    internal class NpgsqlManifest : DbXmlEnabledProviderManifest
     {
         private const string Xml = @"<ProviderManifest Namespace=""Npgsql"" xmlns=""http://schemas.microsoft.com/ado/2006/04/edm/providermanifest""><Types>
   <Type Name=""int4"" PrimitiveTypeKind=""Int32"" />

@@ -11,7 +11,7 @@ namespace Npgsql.EF6
     /// Writes a command tree as SQL: each relational node is a SELECT over the one below it, named by its binding;
     /// constants become parameters of the command.
     /// </summary>
-    public class SqlGenerator
+    internal class SqlGenerator
     {
         private static readonly Dictionary<DbExpressionKind, string> Operators = new Dictionary<DbExpressionKind, string>
         {
