@@ -1,4 +1,4 @@
-// Stand-in for EF6's PostgreSQL provider (none is served here): the store types that the entities use.
+// Stand-in for EF6's PostgreSQL provider: the store types that the entities use.
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.Core.Common;

@@ -1,4 +1,4 @@
-// Stand-in for EF6's PostgreSQL provider (none is served here): EF6's provider services, handing the commands to Npgsql.
+// Stand-in for EF6's PostgreSQL provider: EF6's provider services, handing the commands to Npgsql.
 using System.Data.Common;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Common.CommandTrees;

@@ -1,4 +1,4 @@
-// Stand-in for EF6's PostgreSQL provider (none is served here): PostgreSQL SQL for EF6's command trees.
+// Stand-in for EF6's PostgreSQL provider: PostgreSQL SQL for EF6's command trees.
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.Core.Common.CommandTrees;

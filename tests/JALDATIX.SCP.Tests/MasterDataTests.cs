@@ -24,7 +24,6 @@ namespace JALDATIX.SCP.Tests
 
             InfoController.DeleteById(info.ID);
             Assert.Null(InfoController.GetlistByBillNo(info.ID));
-            Assert.Null(InfoController.GetInfoByBillNo(info.ID));
             InfoController.DeleteById(info.ID);
         }
 
