@@ -19,14 +19,14 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities _db = EntitiesFactory.CreateScpInstance())
             {
-                return _db.TF_ASN.SingleOrDefault(p => p.PoBillNum == billnum && p.VendId == vendid);
+                return _db.TF_ASN.FirstOrDefault(p => p.PoBillNum == billnum && p.VendId == vendid);
             }
         }
         public static TF_ASN_DETAIL GetASNlistDetail(string billnum)
         {
             using (ScpEntities _db = EntitiesFactory.CreateScpInstance())
             {
-                return _db.TF_ASN_DETAIL.SingleOrDefault(p =>p.PoBillNum == billnum);
+                return _db.TF_ASN_DETAIL.FirstOrDefault(p =>p.PoBillNum == billnum);
             }
         }
         public static TF_ASN_DETAIL GetASNlistDetailByLine(string billnum,int linenum)

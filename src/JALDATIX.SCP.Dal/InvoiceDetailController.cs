@@ -21,7 +21,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities _db = EntitiesFactory.CreateScpInstance())
             {
-                return _db.V_BillInvoiceDetail.SingleOrDefault(p => p.BillNum == billnum);
+                return _db.V_BillInvoiceDetail.FirstOrDefault(p => p.BillNum == billnum);
             }
         }
 
@@ -29,7 +29,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities _db = EntitiesFactory.CreateScpInstance())
             {
-                return _db.V_BillInvoiceDetail.SingleOrDefault(p => p.BillNum == id);
+                return _db.V_BillInvoiceDetail.FirstOrDefault(p => p.BillNum == id);
             }
         }
     }

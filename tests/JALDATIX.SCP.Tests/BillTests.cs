@@ -50,10 +50,10 @@ namespace JALDATIX.SCP.Tests
             Assert.Equal("P-2", line.PartCode);
             Assert.Equal("P-2", PODetailController.GetDetaillistByuid(line.UID).PartCode);
             Assert.Equal("Vendor J2", PODetailController.GetlistBySupplierCode("V-J2").VendName);
+            Assert.Equal("PO-J2", PODetailController.GetlistByBillNum("PO-J2").BillNum);
 
             PODetailController.Delete(line);
             Assert.Null(PODetailController.GetDetaillistByuid(line.UID));
-            Assert.Equal("PO-J2", PODetailController.GetlistByBillNum("PO-J2").BillNum);
             Assert.Equal(1, PODetailController.GetDetaillistByBillNum("PO-J2").Single().ErpLineNum);
         }
 
@@ -61,7 +61,9 @@ namespace JALDATIX.SCP.Tests
         public void ShipmentAndItsLinesAreFoundChangedAndDeleted()
         {
             ShipDetailController.UpdateShip(new TF_ASN { BillNum = "ASN-J3", PoBillNum = "PO-J3", VendId = "V-J3", OperName = "a", BillTime = DateTime.Now });
-            Db.Add(new TF_ASN_DETAIL { BillNum = "ASN-J3", PoBillNum = "PO-J3", PoLineNum = 1, PartCode = "P-1" });
+            ShipDetailController.UpdateShip(new TF_ASN { BillNum = "ASN-J3B", PoBillNum = "PO-J3", VendId = "V-J3", OperName = "a", BillTime = DateTime.Now });
+            Db.Add(new TF_ASN_DETAIL { BillNum = "ASN-J3", PoBillNum = "PO-J3", PoLineNum = 1, PartCode = "P-1" },
+                new TF_ASN_DETAIL { BillNum = "ASN-J3", PoBillNum = "PO-J3", PoLineNum = 2, PartCode = "P-2" });
             var asn = ShipDetailController.GetlistByBillNo("ASN-J3");
 
             Assert.Equal("ASN-J3", ASNController.GetDetaillistByuid(asn.UID).BillNum);
@@ -70,7 +72,6 @@ namespace JALDATIX.SCP.Tests
             Assert.Equal("P-1", ASNController.GetASNlistDetail("PO-J3").PartCode);
             Assert.Equal("P-1", ShipDetailController.GetDeatillistByBillNo("ASN-J3").PartCode);
             Assert.Equal("ASN-J3", ShipDetailController.GetlistByBillNum("ASN-J3").BillNum);
-            Db.Add(new TF_ASN_DETAIL { BillNum = "ASN-J3", PoBillNum = "PO-J3B", PoLineNum = 2, PartCode = "P-2" });
             Assert.Equal("P-2", ASNController.GetASNlistDetailByLine("ASN-J3", 2).PartCode);
 
             asn.OperName = "b";
@@ -85,7 +86,7 @@ namespace JALDATIX.SCP.Tests
         [Fact]
         public void ReceiptsAreReadAndChangedThroughTheirViews()
         {
-            Db.Sql("INSERT INTO \"TB_RECEIVE\" (\"BillNum\") VALUES ('RC-J4'); INSERT INTO \"TB_RECEIVE_DETAIL\" (\"BillNum\") VALUES ('RC-J4'), ('RC-J4B')");
+            Db.Sql("INSERT INTO \"TB_RECEIVE\" (\"BillNum\") VALUES ('RC-J4'); INSERT INTO \"TB_RECEIVE_DETAIL\" (\"BillNum\") VALUES ('RC-J4'), ('RC-J4B'), ('RC-J4B')");
 
             Assert.Equal("RC-J4", ReceiveController.GetlistByBillNum("RC-J4").BillNum);
             var detail = ReceiveDetailController.GetlistByBillNum("RC-J4");
@@ -108,8 +109,8 @@ namespace JALDATIX.SCP.Tests
             Assert.Equal("IV-J5", InvoiceController.GetDataByBillInvoiceDetailModel("IV-J5").BillNum);
             Assert.Equal("IV-J5", InvoiceController.GetBillInvoiceByBillNum("IV-J5").BillNum);
             Assert.Equal(2, InvoiceDetailController.GetDataByBillInvoiceDetail("IV-J5").Count);
-            Assert.Equal("IV-J5B", InvoiceDetailController.GetDataByBillInvoiceDetailModel("IV-J5B").BillNum);
-            Assert.Equal("IV-J5B", InvoiceDetailController.GetDataByBillInvoiceDetailBillNum("IV-J5B").BillNum);
+            Assert.Equal("IV-J5", InvoiceDetailController.GetDataByBillInvoiceDetailModel("IV-J5").BillNum);
+            Assert.Equal("IV-J5", InvoiceDetailController.GetDataByBillInvoiceDetailBillNum("IV-J5").BillNum);
 
             var invoice = InvoiceController.GetDataByBillInvoiceBillNum("IV-J5");
             InvoiceController.UpdateData(3, invoice);

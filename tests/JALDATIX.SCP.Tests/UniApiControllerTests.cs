@@ -25,6 +25,7 @@ namespace JALDATIX.SCP.Tests
 
             Assert.Equal("DeletePo", api.InterfaceType);
             Assert.Equal("WmsPo", api.TableName);
+            Assert.Equal((int)PoBillType.POWAIT, api.BillType);
             Assert.Equal("PO-UNI", api.BillNum);
             Assert.Equal("P-1", api.PartCode);
             Assert.Equal(5, api.Qty);
@@ -48,7 +49,7 @@ namespace JALDATIX.SCP.Tests
             Assert.Equal(new object[] { "DeleteInvoice", "N-UNI", "PO-UNI", 5, 0.13m, 1.3m }, new object[] { fromInvoiceLine.InterfaceType, fromInvoiceLine.Invoice, fromInvoiceLine.ErpBillNum, fromInvoiceLine.ErpLineNum, fromInvoiceLine.Tax, fromInvoiceLine.TaxAmt });
 
             var lines = new List<TF_PO_DETAIL> { new TF_PO_DETAIL { PartCode = "P-1", ErpLineNum = 1, UmConv = 1 }, new TF_PO_DETAIL { PartCode = "P-2", ErpLineNum = 2, UmConv = 1 } };
-            Assert.Equal("P-2", UniApiController.CreateBy(Po, lines, UniApiType.DeletePo).PartCode);
+            Assert.All(Enumerable.Range(0, 2).AsParallel().Select(i => UniApiController.CreateBy(Po, lines, UniApiType.DeletePo)), a => Assert.Equal("P-2", a.PartCode));
             using (ScpEntities db = EntitiesFactory.CreateScpInstance())
             {
                 UniApiController.AddApiData(db, fromAsnLine);
@@ -56,15 +57,15 @@ namespace JALDATIX.SCP.Tests
                 db.SaveChanges();
 
                 var newList = UniApiController.GetNewInterfaceList(db);
-                Assert.Equal(new[] { "P-1", "P-2", "P-A", "P-B", "P-C" }, newList.Select(a => a.PartCode));
+                Assert.Equal(new[] { "P-1", "P-1", "P-2", "P-2", "P-A", "P-B", "P-C" }, newList.Select(a => a.PartCode).OrderBy(p => p));
                 Assert.Equal(newList.Select(a => a.UID).OrderBy(uid => uid), newList.Select(a => a.UID));
-                Assert.All(newList.Take(2), a => Assert.Equal((int)PoBillType.POWAIT, a.BillType));
+                Assert.All(newList.Take(4), a => Assert.Equal((int)PoBillType.POWAIT, a.BillType));
 
                 UniApiController.RemoveList(db, newList);
                 UniApiController.AddHisList(db, newList.Select(a => new TS_UNI_API_HIS()).ToList());
                 db.SaveChanges();
                 Assert.Empty(UniApiController.GetNewInterfaceList(db));
-                Assert.Equal(5, db.TS_UNI_API_HIS.Count());
+                Assert.Equal(7, db.TS_UNI_API_HIS.Count());
             }
         }
 

@@ -13,8 +13,6 @@ namespace JALDATIX.SCP.Controller
     /// </summary>
     public static class UniApiController
     {
-        //总WCS实体
-        private static ScpEntities db = EntitiesFactory.CreateScpInstance();
         /// <summary>
         /// 删除列表数据
         /// </summary>
@@ -103,7 +101,7 @@ namespace JALDATIX.SCP.Controller
                 CreateTime = bill.BillTime,
                 PutTime = ScpCache.GetServerTime(),
                 VendId = bill.VendId,
-                BillType = (int)AsnBillType.ASN,
+                BillType = (int)PoBillType.POWAIT,
                 SubBillType = (int)PoBillSubType.NOMAL,
                 ValidDate = detail.DueDate,
                 ErpBillNum = bill.ErpBillNum,
@@ -135,40 +133,43 @@ namespace JALDATIX.SCP.Controller
         {
             var table = GetTableName(uniApiType);
             var uniApi = new TS_UNI_API();
-            foreach (var item in detail)
+            using (ScpEntities db = EntitiesFactory.CreateScpInstance())
             {
-                uniApi.InterfaceType = uniApiType.ToString();
-                uniApi.TableName = table.ToString();
-                uniApi.BillNum = bill.BillNum;
-                uniApi.Batch = string.Empty;
-                uniApi.CreateOper = bill.OperName;
-                uniApi.CreateTime = bill.BillTime;
-                uniApi.PutTime = ScpCache.GetServerTime();
-                uniApi.VendId = bill.VendId;
-                uniApi.BillType = (int)PoBillType.POWAIT;
-                uniApi.SubBillType = (int)PoBillSubType.NOMAL;
-                //UNI_API接口负责获取10位批次，但是采购入库单上没有，这里组编码统一
-                uniApi.VendBatch = string.Empty;
-                uniApi.SourceBillNum = string.Empty;
-                uniApi.Attn = "";
-                uniApi.Buyer = bill.Buyer;
-                uniApi.BuyerPhone = bill.BuyerPhone;
-                uniApi.ModType = bill.ModType;
-                uniApi.Receiver = "";
-                uniApi.PartCode = item.PartCode;
-                uniApi.Qty = item.BillQty;
-                uniApi.PoUnit = item.PoUnit;
-                uniApi.LocUnit = item.LocUnit;
-                uniApi.State = item.State;
-                uniApi.ValidDate = item.DueDate;
-                uniApi.ErpBillNum = bill.BillNum;
-                uniApi.ErpLineNum = item.ErpLineNum;
-                uniApi.Price = item.Price;
-                uniApi.PackQty = item.PackQty;
-                uniApi.Currency = item.Currency;
-                uniApi.UmConv = item.UmConv.Value;
-                db.TS_UNI_API.Add(uniApi);
-                db.SaveChanges();
+                foreach (var item in detail)
+                {
+                    uniApi.InterfaceType = uniApiType.ToString();
+                    uniApi.TableName = table.ToString();
+                    uniApi.BillNum = bill.BillNum;
+                    uniApi.Batch = string.Empty;
+                    uniApi.CreateOper = bill.OperName;
+                    uniApi.CreateTime = bill.BillTime;
+                    uniApi.PutTime = ScpCache.GetServerTime();
+                    uniApi.VendId = bill.VendId;
+                    uniApi.BillType = (int)PoBillType.POWAIT;
+                    uniApi.SubBillType = (int)PoBillSubType.NOMAL;
+                    //UNI_API接口负责获取10位批次，但是采购入库单上没有，这里组编码统一
+                    uniApi.VendBatch = string.Empty;
+                    uniApi.SourceBillNum = string.Empty;
+                    uniApi.Attn = "";
+                    uniApi.Buyer = bill.Buyer;
+                    uniApi.BuyerPhone = bill.BuyerPhone;
+                    uniApi.ModType = bill.ModType;
+                    uniApi.Receiver = "";
+                    uniApi.PartCode = item.PartCode;
+                    uniApi.Qty = item.BillQty;
+                    uniApi.PoUnit = item.PoUnit;
+                    uniApi.LocUnit = item.LocUnit;
+                    uniApi.State = item.State;
+                    uniApi.ValidDate = item.DueDate;
+                    uniApi.ErpBillNum = bill.BillNum;
+                    uniApi.ErpLineNum = item.ErpLineNum;
+                    uniApi.Price = item.Price;
+                    uniApi.PackQty = item.PackQty;
+                    uniApi.Currency = item.Currency;
+                    uniApi.UmConv = item.UmConv.Value;
+                    db.TS_UNI_API.Add(uniApi);
+                    db.SaveChanges();
+                }
             }
             return uniApi;
         }

@@ -24,7 +24,7 @@ namespace JALDATIX.SCP.Models.Enums
     /// </summary>
     public enum AsnBillType
     {
-        ASN
+        ASN = 1
     }
 
     /// <summary>

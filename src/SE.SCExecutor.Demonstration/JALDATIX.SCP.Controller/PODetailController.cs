@@ -11,7 +11,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.V_POAllDetail.SingleOrDefault(p => p.BillNum == billnum);
+                var list = context.V_POAllDetail.FirstOrDefault(p => p.BillNum == billnum);
                 return list;
             }
         }

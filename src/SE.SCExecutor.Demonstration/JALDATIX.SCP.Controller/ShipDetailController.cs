@@ -11,7 +11,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.V_BillShipDetail.SingleOrDefault(p => p.BillNum == billnum);
+                var list = context.V_BillShipDetail.FirstOrDefault(p => p.BillNum == billnum);
                 return list;
             }
         }
@@ -39,7 +39,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_ASN_DETAIL.SingleOrDefault(p => p.BillNum == billnum);
+                var list = context.TF_ASN_DETAIL.FirstOrDefault(p => p.BillNum == billnum);
                 return list;
             }
         }
