@@ -13,64 +13,37 @@ namespace JALDATIX.SCP.Controller
         /// </summary>
         public static List<object> GetModeList_genaral<T, TKey>(Expression<Func<T, object>> select, Expression<Func<T, bool>> where, Expression<Func<T, TKey>> order,  out int count) where T : class
         {
-            List<object> list = null;
-
-            count = 0;
-
             using (DbContext db = JALDATIX.SCP.Models.EntitiesFactory.CreateScpInstance())
             {
                 count = db.Set<T>().Where(where).Count();
 
-                list = db.Set<T>().Where(where).OrderBy(order).Select(select).ToList<object>();
-
+                return db.Set<T>().Where(where).OrderBy(order).Select(select).ToList<object>();
             }
-
-            return list;
         }
 
         public static List<object> GetPagedModelListAsc<T, TKey>(Expression<Func<T, object>> select, Expression<Func<T, bool>> where, Expression<Func<T, TKey>> order, int pageIndex, int pageSize, out int total) where T : class
         {
-            List<object> list = null;
-
-            total = 0;
-
             using (DbContext db = JALDATIX.SCP.Models.EntitiesFactory.CreateScpInstance())
             {
                 total = db.Set<T>().Where(where).Count();
 
-                list = db.Set<T>().Where(where).OrderBy(order).Select(select).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList<object>();
-
+                return db.Set<T>().Where(where).OrderBy(order).Select(select).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList<object>();
             }
-
-            return list;
         }
         public static List<T> GetPagedDataAsc<T, TKey>(Expression<Func<T, T>> select, Expression<Func<T, bool>> where, Expression<Func<T, TKey>> order, int pageIndex, int pageSize, out int total) where T : class
         {
-            List<T> list = null;
-
-            total = 0;
-
             using (DbContext db = JALDATIX.SCP.Models.EntitiesFactory.CreateScpInstance())
             {
                 total = db.Set<T>().Where(where.Compile()).AsQueryable().Count();
 
-                list = db.Set<T>().Where(where.Compile()).AsQueryable().OrderBy(order).Select(select).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList<T>();
-
+                return db.Set<T>().Where(where.Compile()).AsQueryable().OrderBy(order).Select(select).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList<T>();
             }
-
-            return list;
         }
         public static List<object> GetPagedDataDesc<T, TKey>(DbContext db, Expression<Func<T, object>> select, Expression<Func<T, bool>> where, Expression<Func<T, TKey>> order, int pageIndex, int pageSize, out int total) where T : class
         {
-            List<object> list = null;
-
-            total = 0;
-
             total = db.Set<T>().Where(where).Count();
 
-            list = db.Set<T>().Where(where).OrderByDescending(order).Select(select).Skip(pageIndex * pageSize).Take(pageSize).ToList<object>();
-
-            return list;
+            return db.Set<T>().Where(where).OrderByDescending(order).Select(select).Skip(pageIndex * pageSize).Take(pageSize).ToList<object>();
         }
 
         /// <summary>
@@ -78,15 +51,9 @@ namespace JALDATIX.SCP.Controller
         /// </summary>
         public static List<T> GetPagedList<T, TKey>(DbContext db, Expression<Func<T, TKey>> order, int pageIndex, int pageSize, out int total) where T : class
         {
-            List<T> list = null;
-
-            total = 0;
-
             total = db.Set<T>().Count();
 
-            list = db.Set<T>().OrderByDescending(order).Skip(pageIndex * pageSize).Take(pageSize).ToList<T>();
-
-            return list;
+            return db.Set<T>().OrderByDescending(order).Skip(pageIndex * pageSize).Take(pageSize).ToList<T>();
         }
 
  

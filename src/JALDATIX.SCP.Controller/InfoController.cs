@@ -48,9 +48,9 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities _db = EntitiesFactory.CreateScpInstance())
             {
-                var mode = _db.TA_Info.SingleOrDefault(p => p.ID == id);
-                if(mode!=null)
-              _db.TA_Info.Remove(mode);
+                var model = _db.TA_Info.SingleOrDefault(p => p.ID == id);
+                if(model!=null)
+              _db.TA_Info.Remove(model);
                 _db.SaveChanges();
             }
         }

@@ -13,8 +13,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.V_POAll.ToList();
-                return list;
+                return context.V_POAll.ToList();
             }
         }
 
@@ -32,8 +31,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_PO.SingleOrDefault(p => p.UID == uid);
-                return list;
+                return context.TF_PO.SingleOrDefault(p => p.UID == uid);
             }
         }
 
@@ -41,8 +39,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_PO.SingleOrDefault(p => p.BillNum == billnum);
-                return list;
+                return context.TF_PO.SingleOrDefault(p => p.BillNum == billnum);
             }
         }
 
@@ -50,8 +47,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.V_POAll.SingleOrDefault(p => p.BillNum == billnum);
-                return list;
+                return context.V_POAll.SingleOrDefault(p => p.BillNum == billnum);
             }
         }
 
@@ -80,16 +76,14 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.V_POAll.Where(p => p.BillNum == model.BillNum).ToList();
-                return list;
+                return context.V_POAll.Where(p => p.BillNum == model.BillNum).ToList();
             }
         }
         public static TF_PO GetASNlist(string billnum, string vendid)
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_PO.SingleOrDefault(p => p.BillNum == billnum && p.VendId == vendid);
-                return list;
+                return context.TF_PO.SingleOrDefault(p => p.BillNum == billnum && p.VendId == vendid);
             }
         }
 
@@ -97,8 +91,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_PO.SingleOrDefault(p => p.UID == id);
-                return list;
+                return context.TF_PO.SingleOrDefault(p => p.UID == id);
             }
         }
 
@@ -106,8 +99,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_PO.ToList();
-                return list;
+                return context.TF_PO.ToList();
             }
         }
 

@@ -11,8 +11,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.V_POAllDetail.FirstOrDefault(p => p.BillNum == billnum);
-                return list;
+                return context.V_POAllDetail.FirstOrDefault(p => p.BillNum == billnum);
             }
         }
 
@@ -21,8 +20,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TA_VENDER.SingleOrDefault(p => p.VendId == VendId);
-                return list;
+                return context.TA_VENDER.SingleOrDefault(p => p.VendId == VendId);
             }
         }
 
@@ -30,8 +28,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_PO_DETAIL.Where(p => p.BillNum == billnum).ToList();
-                return list;
+                return context.TF_PO_DETAIL.Where(p => p.BillNum == billnum).ToList();
             }
         }
 
@@ -39,8 +36,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_PO_DETAIL.SingleOrDefault(p => p.UID == uid);
-                return list;
+                return context.TF_PO_DETAIL.SingleOrDefault(p => p.UID == uid);
             }
         }
 
@@ -48,8 +44,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_PO_DETAIL.Where(p => p.BillNum == billno).ToList();
-                return list;
+                return context.TF_PO_DETAIL.Where(p => p.BillNum == billno).ToList();
             }
         }
 
@@ -68,8 +63,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_PO_DETAIL.SingleOrDefault(p => p.BillNum == bill && p.ErpLineNum == linenum);
-                return list;
+                return context.TF_PO_DETAIL.SingleOrDefault(p => p.BillNum == bill && p.ErpLineNum == linenum);
             }
         }
 

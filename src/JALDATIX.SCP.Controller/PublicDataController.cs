@@ -13,8 +13,7 @@ namespace JALDATIX.SCP.Controller
         public static TB_PublicData GetlistByBillNo(int id) {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())                           
             {
-                var list = context.TB_PublicData.SingleOrDefault(p=>p.ID==id);
-                return list;
+                return context.TB_PublicData.SingleOrDefault(p=>p.ID==id);
             }
         }
 
@@ -39,9 +38,9 @@ namespace JALDATIX.SCP.Controller
         public static void DeleteById(int id) {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TB_PublicData.SingleOrDefault(p => p.ID == id);
-               if (list!=null)
-                    context.TB_PublicData.Remove(list);
+                var model = context.TB_PublicData.SingleOrDefault(p => p.ID == id);
+               if (model!=null)
+                    context.TB_PublicData.Remove(model);
                 context.SaveChanges(); 
             }
         }

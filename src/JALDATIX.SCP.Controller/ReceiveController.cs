@@ -10,8 +10,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.V_Receive.SingleOrDefault(p => p.BillNum == billnum);
-                return list;
+                return context.V_Receive.SingleOrDefault(p => p.BillNum == billnum);
             }
         }
     }

@@ -11,8 +11,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.V_ReceiveDetail.FirstOrDefault(p => p.BillNum == billnum);
-                return list;
+                return context.V_ReceiveDetail.FirstOrDefault(p => p.BillNum == billnum);
             }
         }
 

@@ -11,9 +11,9 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context=EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_ASN.SingleOrDefault(p => p.UID == id);
-                if (list!=null)
-                    context.TF_ASN.Remove(list);
+                var model = context.TF_ASN.SingleOrDefault(p => p.UID == id);
+                if (model!=null)
+                    context.TF_ASN.Remove(model);
                 context.SaveChanges();
             }
         }

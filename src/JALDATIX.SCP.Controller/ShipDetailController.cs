@@ -11,8 +11,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.V_BillShipDetail.FirstOrDefault(p => p.BillNum == billnum);
-                return list;
+                return context.V_BillShipDetail.FirstOrDefault(p => p.BillNum == billnum);
             }
         }
 
@@ -20,8 +19,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.V_BillShip.SingleOrDefault(p => p.Bill == billnum);
-                return list;
+                return context.V_BillShip.SingleOrDefault(p => p.Bill == billnum);
             }
         }
 
@@ -29,8 +27,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_ASN.SingleOrDefault(p => p.BillNum == billnum);
-                return list;
+                return context.TF_ASN.SingleOrDefault(p => p.BillNum == billnum);
             }
         }
 
@@ -39,8 +36,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TF_ASN_DETAIL.FirstOrDefault(p => p.BillNum == billnum);
-                return list;
+                return context.TF_ASN_DETAIL.FirstOrDefault(p => p.BillNum == billnum);
             }
         }
 

@@ -11,8 +11,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TA_VENDER.Where(p => p.VendName == model.VendName).ToList();
-                return list;
+                return context.TA_VENDER.Where(p => p.VendName == model.VendName).ToList();
             }
         }
 
@@ -20,8 +19,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities context = EntitiesFactory.CreateScpInstance())
             {
-                var list = context.TA_VENDER.ToList();
-                return list;
+                return context.TA_VENDER.ToList();
             }
         }
     }

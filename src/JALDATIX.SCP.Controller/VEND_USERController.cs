@@ -18,8 +18,7 @@ namespace JALDATIX.SCP.Controller
         {
             using (ScpEntities db = EntitiesFactory.CreateScpInstance())
             {
-                var vendUser = db.TA_VEND_USER.SingleOrDefault(p => p.UID == id);
-                return vendUser;
+                return db.TA_VEND_USER.SingleOrDefault(p => p.UID == id);
             }
         }
 
