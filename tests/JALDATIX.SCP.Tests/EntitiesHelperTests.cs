@@ -7,33 +7,33 @@ using Xunit;
 namespace JALDATIX.SCP.Tests
 {
     /// <summary>
-    /// J12: the generic filtered, ordered and paged queries.
+    /// The generic filtered, ordered and paged queries.
     /// </summary>
     public class EntitiesHelperTests
     {
         [Fact]
         public void RowsAreFilteredOrderedCountedAndPaged()
         {
-            var parts = new[] { new TA_PART { PartCode = "J12" }, new TA_PART { PartCode = "J12" }, new TA_PART { PartCode = "J12-X" }, new TA_PART { PartCode = "J12" } };
+            var parts = new[] { new TA_PART { PartCode = "T12" }, new TA_PART { PartCode = "T12" }, new TA_PART { PartCode = "T12-X" }, new TA_PART { PartCode = "T12" } };
             Db.Add(parts);
-            var uids = parts.Where(p => p.PartCode == "J12").Select(p => p.UID).ToArray();
+            var uids = parts.Where(p => p.PartCode == "T12").Select(p => p.UID).ToArray();
             int count;
 
-            var all = EntitiesHelper.GetModeList_genaral<TA_PART, int>(p => p, p => p.PartCode == "J12", p => p.UID, out count);
+            var all = EntitiesHelper.GetModeList_genaral<TA_PART, int>(p => p, p => p.PartCode == "T12", p => p.UID, out count);
             Assert.Equal(3, count);
             Assert.Equal(uids, all.Cast<TA_PART>().Select(p => p.UID));
 
-            var secondPage = EntitiesHelper.GetPagedModelListAsc<TA_PART, int>(p => p, p => p.PartCode == "J12", p => p.UID, 2, 2, out count);
+            var secondPage = EntitiesHelper.GetPagedModelListAsc<TA_PART, int>(p => p, p => p.PartCode == "T12", p => p.UID, 2, 2, out count);
             Assert.Equal(3, count);
             Assert.Equal(new[] { uids[2] }, secondPage.Cast<TA_PART>().Select(p => p.UID));
 
-            var firstPage = EntitiesHelper.GetPagedDataAsc<TA_PART, int>(p => p, p => p.PartCode == "J12", p => p.UID, 1, 2, out count);
+            var firstPage = EntitiesHelper.GetPagedDataAsc<TA_PART, int>(p => p, p => p.PartCode == "T12", p => p.UID, 1, 2, out count);
             Assert.Equal(3, count);
             Assert.Equal(new[] { uids[0], uids[1] }, firstPage.Select(p => p.UID));
 
             using (ScpEntities db = EntitiesFactory.CreateScpInstance())
             {
-                var descending = EntitiesHelper.GetPagedDataDesc<TA_PART, int>(db, p => p, p => p.PartCode == "J12", p => p.UID, 0, 2, out count);
+                var descending = EntitiesHelper.GetPagedDataDesc<TA_PART, int>(db, p => p, p => p.PartCode == "T12", p => p.UID, 0, 2, out count);
                 Assert.Equal(3, count);
                 Assert.Equal(new[] { uids[2], uids[1] }, descending.Cast<TA_PART>().Select(p => p.UID));
 

@@ -7,7 +7,7 @@ using Xunit;
 namespace JALDATIX.SCP.Tests
 {
     /// <summary>
-    /// J6-J10: notices, public data, parts, suppliers, monthly plans.
+    /// Notices, public data, parts, suppliers, monthly plans.
     /// </summary>
     public class MasterDataTests
     {
@@ -45,25 +45,25 @@ namespace JALDATIX.SCP.Tests
         [Fact]
         public void PartsAreListedAllAndByCode()
         {
-            Db.Add(new TA_PART { PartCode = "P-J8" }, new TA_PART { PartCode = "P-J8" }, new TA_PART { PartCode = "P-J8B" });
+            Db.Add(new TA_PART { PartCode = "P-T8" }, new TA_PART { PartCode = "P-T8" }, new TA_PART { PartCode = "P-T8B" });
 
-            Assert.Equal(3, PartController.Getlist().Count(p => p.PartCode.StartsWith("P-J8")));
-            Assert.Equal(2, PartController.GetlistByPartCode(new TA_PART { PartCode = "P-J8" }).Count);
+            Assert.Equal(3, PartController.Getlist().Count(p => p.PartCode.StartsWith("P-T8")));
+            Assert.Equal(2, PartController.GetlistByPartCode(new TA_PART { PartCode = "P-T8" }).Count);
         }
 
         [Fact]
         public void SuppliersAreListedAndPicked()
         {
-            Db.Add(new TA_VENDER { VendId = "V-J9A", VendName = "J9", Email = "a@j9" },
-                new TA_VENDER { VendId = "V-J9B", VendName = "J9", Email = "b@j9" },
-                new TA_VENDER { VendId = "V-J9C", VendName = "J9 other" });
+            Db.Add(new TA_VENDER { VendId = "V-T9A", VendName = "T9", Email = "a@j9" },
+                new TA_VENDER { VendId = "V-T9B", VendName = "T9", Email = "b@j9" },
+                new TA_VENDER { VendId = "V-T9C", VendName = "T9 other" });
             var user = new TA_VEND_USER();
             Db.Add(user);
 
-            Assert.Equal(3, SupplierController.Getlist().Count(v => v.VendId.StartsWith("V-J9")));
-            Assert.Equal(3, PlanMonthController.GetVendList().Count(v => v.VendId.StartsWith("V-J9")));
-            Assert.Equal(new[] { "V-J9A", "V-J9B" }, SupplierController.GetlistByName(new TA_VENDER { VendName = "J9" }).Select(v => v.VendId).OrderBy(v => v));
-            Assert.Equal("V-J9B", PlanMonthController.GetVend().VendId);
+            Assert.Equal(3, SupplierController.Getlist().Count(v => v.VendId.StartsWith("V-T9")));
+            Assert.Equal(3, PlanMonthController.GetVendList().Count(v => v.VendId.StartsWith("V-T9")));
+            Assert.Equal(new[] { "V-T9A", "V-T9B" }, SupplierController.GetlistByName(new TA_VENDER { VendName = "T9" }).Select(v => v.VendId).OrderBy(v => v));
+            Assert.Equal("V-T9B", PlanMonthController.GetVend().VendId);
             Assert.Equal(user.UID, VEND_USERController.GetVendUserModel(user.UID).UID);
             Assert.Null(VEND_USERController.GetVendUserModel(user.UID + 1));
         }
