@@ -11,6 +11,10 @@ fi
 if [ -z "$(pg_lsclusters -h)" ]; then
     pg_createcluster "$(ls /usr/lib/postgresql | sort -n | tail -n 1)" main
 fi
+# A server that was killed leaves its lock files behind, and a new one refuses to start beside them.
+if pg_lsclusters -h | grep -qw down; then
+    rm -f /var/run/postgresql/.s.PGSQL.*.lock /var/lib/postgresql/*/main/postmaster.pid
+fi
 service postgresql start >/dev/null
 (cd / && su postgres -c "psql -q -v ON_ERROR_STOP=1") <<'SQL'
 SELECT 'CREATE ROLE scp LOGIN PASSWORD ''scp''' WHERE NOT EXISTS (SELECT FROM pg_roles WHERE rolname = 'scp')\gexec
